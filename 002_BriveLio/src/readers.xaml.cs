@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using BriveLio.Utils;
+
+namespace BriveLio
+{
+    /// <summary>
+    /// Interaction logic for Readers.xaml
+    /// </summary>
+    public partial class Readers : Window
+    {
+        private SoldarixClientDBEntities m_soldarixEntities;
+        private tblDevices m_device;
+        private int m_location_id;
+
+        public Readers()
+        {
+            InitializeComponent();
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            m_soldarixEntities = new SoldarixClientDBEntities();
+            // Needs at least one device with at least one PC, since First throws on an empty set.
+            // The location comes from the first PC of the first device.
+            m_device = m_soldarixEntities.tblDevices.First();
+            m_location_id = m_device.tblPC.First().location_id;
+            PopulateGrid();
+        }
+
+        private void PopulateGrid()
+        {
+            // The grid rows are anonymous copies, not tracked entities. Handlers look rows up
+            // again by ID, and every change is followed by a full requery.
+            var readers = from d in m_soldarixEntities.tblReader
+                          where d.location_id == m_location_id
+                          orderby d.name
+                          select new
+                          {
+                              ID = d.id,
+                              Name = d.name,
+                              IP = d.IPAddress,
+                              MachineID = d.MachineID,
+                              Port = d.Port,
+                              Enroller = d.IsEnroller,
+                              Entry = d.IsEntry,
+                              Exit = d.IsExit
+                          };
+
+            //  Remember current selected index before the reset of the ItemsSource
+            int index = grdReaders.SelectedIndex;
+            // Clearing ItemsSource and Columns first lets the columns be regenerated for the new
+            // list on every call.
+            grdReaders.ItemsSource = null;
+            grdReaders.Columns.Clear();
+            grdReaders.AutoGenerateColumns = true;
+            // SelectedValue is the row's ID Guid, which the button handlers use for lookups.
+            grdReaders.SelectedValuePath = "ID";
+            grdReaders.ItemsSource = readers.ToList();
+
+            // ID is the first projected property, so the first generated column is hidden.
+            if (grdReaders.Columns.Count > 0)
+                grdReaders.Columns[0].Visibility = Visibility.Hidden;    
+
+            DataGridTemplateColumn c = new DataGridTemplateColumn();
+            c.Header = "";
+            FrameworkElementFactory factory = new FrameworkElementFactory(typeof(Button));
+            factory.SetValue(Button.ContentProperty, "Delete");
+            factory.AddHandler(Button.ClickEvent, new RoutedEventHandler(this.chkDelete_Clicked));
+            DataTemplate cellTemplate = new DataTemplate();
+            cellTemplate.VisualTree = factory;
+            c.CellTemplate = cellTemplate;
+            grdReaders.Columns.Add(c);
+
+            DataGridTemplateColumn e = new DataGridTemplateColumn();
+            e.Header = "";
+            factory = new FrameworkElementFactory(typeof(Button));
+            factory.SetValue(Button.ContentProperty, "Edit");
+            factory.AddHandler(Button.ClickEvent, new RoutedEventHandler(this.chkEdit_Clicked));
+            cellTemplate = new DataTemplate();
+            cellTemplate.VisualTree = factory;
+            e.CellTemplate = cellTemplate;
+            grdReaders.Columns.Add(e);
+
+            DataGridTemplateColumn f = new DataGridTemplateColumn();
+            f.Header = "";
+            factory = new FrameworkElementFactory(typeof(Button));
+            factory.SetValue(Button.ContentProperty, "Ping");
+            factory.AddHandler(Button.ClickEvent, new RoutedEventHandler(this.chkPing_Clicked));
+            cellTemplate = new DataTemplate();
+            cellTemplate.VisualTree = factory;
+            f.CellTemplate = cellTemplate;
+            grdReaders.Columns.Add(f);
+
+            //  Set selected item to original selected index
+            grdReaders.SelectedIndex = index;
+        }
+
+        private void chkDelete_Clicked(object sender, RoutedEventArgs e)
+        {
+            // Acts on the grid's selected row. With no selection, the cast of a null SelectedValue
+            // to Guid throws.
+            tblReaders tblReader = m_soldarixEntities.tblReader.Where(d => d.id == (Guid)grdReaders.SelectedValue).First();
+            m_soldarixEntities.tblReader.Remove(tblReader);
+            m_soldarixEntities.SaveChanges();
+            PopulateGrid();
+        }
+
+        private void chkEdit_Clicked(object sender, RoutedEventArgs e)
+        {
+            Reader m_reader = new Reader();
+            // Setting reader_GUID loads the existing row, which keeps its own location.
+            // location_id applies only to new rows.
+            m_reader.reader_GUID = (Guid)grdReaders.SelectedValue;
+            m_reader.location_id = m_location_id;
+            m_reader.ShowDialog();
+            // Requerying after the dialog shows what the dialog saved through its own context.
+            m_reader.Close();
+            PopulateGrid();
+        }
+
+        private void chkPing_Clicked(object sender, RoutedEventArgs e)
+        {
+            // Single throws if the id matches no row or more than one. Only a successful ping is
+            // reported.
+            tblReaders readerIP = m_soldarixEntities.tblReader.Single(d => d.id == (Guid)grdReaders.SelectedValue) ;
+            if (DeviceStatus.Ping(readerIP.IPAddress))
+            {
+                MessageBox.Show("Ping successful...reader communicating", "Ping Successful", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            }
+        }
+
+        private void btnAdd_Click(object sender, RoutedEventArgs e)
+        {
+            Reader m_reader = new Reader();
+            // With no reader_GUID set, the dialog inserts a new reader at this location.
+            m_reader.location_id = m_location_id;
+            m_reader.ShowDialog();
+            m_reader.Close();
+            PopulateGrid();
+        }
+
+        private void grdReaders_LoadingRow(object sender, DataGridRowEventArgs e)
+        {
+
+        }
+
+         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (this.Owner != null)
+                this.Owner.Show();
+        }
+   }
+}
