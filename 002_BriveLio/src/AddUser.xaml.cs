@@ -843,7 +843,7 @@ namespace BriveLio {
                 LumiSDKHelper.LUMI_CONFIG sdkConfig = new LumiSDKHelper.LUMI_CONFIG();
                 LumiSDKHelper.GetConfig(ref sdkConfig);
 
-                frmRegisterFP registerFP = new frmRegisterFP(true);
+                RegisterFP registerFP = new RegisterFP();
 
                 // A user not found in Net2 has just been created by Net2User, so the last created
                 // Net2 id is used for enrolment.

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Controls.Primitives;
 using BriveLio.Utils;
-using BriveLio.Utils.Paxton;
 using System.Data.Entity.Validation;
 using System.Collections.ObjectModel;
 using System.Media;
@@ -63,7 +62,7 @@ namespace BriveLio
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            
+            FindDevices();
             // First throws when tblDevices is empty; this window needs at least one device row.
             m_device = m_database.tblDevices.Select(d => d).First();
             IOrderedQueryable<tblLocations> locations = from l in m_database.tblLocations

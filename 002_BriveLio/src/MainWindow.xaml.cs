@@ -96,7 +96,7 @@ namespace BriveLio
         {
             try
             {
-                Users usersWin = new Users();
+                AddUser usersWin = new AddUser();
                 usersWin.Initialize();
                 usersWin.Owner = this;
                 this.Hide();

@@ -19,6 +19,7 @@ namespace BriveLio
         /// </summary>
         telbenor fp_reader;
         public int UserId { get; set; }
+        public string UserName { get; set; }
 
         internal void Initialize()
         {

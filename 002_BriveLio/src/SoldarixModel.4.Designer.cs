@@ -6,8 +6,6 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity.Core.Objects.DataClasses;
 
-[assembly: EdmSchemaAttribute()]
-
 namespace BriveLio
 {
     #region Entities
