@@ -97,6 +97,7 @@ namespace TelbenorReader
             {
                 try
                 {
+                    client.NoDelay = true;
                     NetworkStream stream = client.GetStream();
                     bool loggedIn = false;
                     while (true)

@@ -156,7 +156,7 @@ namespace BriveLio.Utils
             if (!conn.TcpConnect(reader.IPAddress.Trim(), reader.Port ?? 0, (uint)(reader.Password ?? 0), (UInt16)(reader.MachineID ?? 0)))
             {
                 conn.Close();
-                Check(reader, conn.LastShortResult);
+                throw Failure(reader, conn.LastShortResult);
             }
             return new Commands(Constants.FP_MAX_USERS, 200000, conn);
         }
@@ -170,7 +170,12 @@ namespace BriveLio.Utils
         private static void Check(tblReaders reader, int result)
         {
             if (result < 0)
-                throw new ApplicationException(string.Format("Fingerprint reader {0} ({1}) failed with code {2}.", reader.name, reader.IPAddress, result));
+                throw Failure(reader, result);
+        }
+
+        private static ApplicationException Failure(tblReaders reader, int result)
+        {
+            return new ApplicationException(string.Format("Fingerprint reader {0} ({1}) failed with code {2}.", reader.name, reader.IPAddress.Trim(), result));
         }
     }
 }
