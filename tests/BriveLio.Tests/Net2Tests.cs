@@ -47,5 +47,33 @@ namespace BriveLio.Tests
             Assert.Equal("Anne", updated.FirstName);
             Assert.Equal(0, updated.AccessLevelId);
         }
+
+        [Fact]
+        public void Net2User_WithoutLinkField_PostsNothing()
+        {
+            Net2.Net2Client = new OemClient("localhost", 8025);
+            tblUsers user = new tblUsers { user_guid = Guid.NewGuid(), first_name = "Bo", last_name = "Ng" };
+            user.tblSuppliers = new tblSuppliers { supplier_name = "Acme Groundworks" };
+            user.tblCSCS.Add(new tblCSCS { allow_passback = true });
+            string linkField = Net2.m_net2_soldarix_user_guid_field;
+            Net2.m_net2_soldarix_user_guid_field = "";
+            try
+            {
+                Assert.Throws<Exception>(() => Net2.Net2User(user, 1, null));
+            }
+            finally
+            {
+                Net2.m_net2_soldarix_user_guid_field = linkField;
+            }
+            Assert.Empty(Net2.Net2Client.ViewUserRecords("Surname = 'Ng'").UsersList());
+        }
+
+        [Fact]
+        public void DoorGroup_IsTheTextBeforeTheFirstDash()
+        {
+            Assert.Equal("Block A", Net2.ExtractDoorGroup("Block A - Turnstile - In"));
+            Assert.Equal("", Net2.ExtractDoorGroup("Turnstile"));
+            Assert.Equal("", Net2.ExtractDoorGroup(" - Turnstile"));
+        }
     }
 }
