@@ -224,7 +224,7 @@ namespace TelbenorReader
                     Check(stream, free < MAX_USERS, ERR_FAIL, (UInt32)free);
                     break;
                 case 4121: // EnumCheckPos
-                    if (!Check(stream, inRange, ERR_INDEX, inRange && Used(pos) ? 1u : 0u)) return;
+                    Check(stream, inRange, ERR_INDEX, inRange && Used(pos) ? 1u : 0u);
                     break;
                 case 4122: // EnumSearchID: the next unused id
                     int next = 1;
