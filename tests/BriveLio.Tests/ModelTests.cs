@@ -61,7 +61,7 @@ namespace BriveLio.Tests
         }
 
         [Fact]
-        public void CreationScript_CreatesEveryTable()
+        public void CreationScript_CreatesEveryTable_WithNoForeignKey()
         {
             using (SoldarixClientDBEntities db = new SoldarixClientDBEntities())
             {
@@ -70,6 +70,7 @@ namespace BriveLio.Tests
                 foreach (PropertyInfo set in SetsOf())
                     Assert.Contains("create table [dbo].[" + set.Name + "]", script);
                 Assert.Contains("[sign_out_time] [time]", script);
+                Assert.DoesNotContain("foreign key", script, System.StringComparison.OrdinalIgnoreCase);
             }
         }
     }
