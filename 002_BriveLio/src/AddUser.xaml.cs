@@ -416,9 +416,8 @@ namespace BriveLio {
         }
 
         public void CheckObject(Control obj, string msg) {
-            // Hidden controls are skipped, but disabled ones are still validated. A disabled empty
-            // field still fails.
-            if (obj.Visibility != System.Windows.Visibility.Visible)
+            // Hidden and disabled controls are skipped.
+            if (obj.Visibility != System.Windows.Visibility.Visible || !obj.IsEnabled)
                 return;
 
             if (obj.GetType() == typeof(TextBox) && string.IsNullOrWhiteSpace(((TextBox)obj).Text)) {
@@ -676,9 +675,9 @@ namespace BriveLio {
                                                     "Stack:-" + Environment.NewLine + e.StackTrace);
                 
             } finally {
-                // Clearing PhotoCaptured here means a failed save still discards the captured
-                // photo. A retry saves no photo unless a new one is taken.
-                PhotoCaptured = null;
+                // A refused or failed attempt keeps the captured photo for the next save.
+                if (saved)
+                    PhotoCaptured = null;
                 // Callers read Guid.Empty here unless validation passed, every save step ran and
                 // the window was closed. This is also set on validation failure and on any
                 // exception.

@@ -145,6 +145,8 @@ namespace BriveLio
                 {
                     RegisterPC();
                     m_regcoderequired = false;
+                    // The rerun decides afresh; the structure check failed only for want of registration.
+                    _all_ok = true;
                     RunChecks();
                 }
                 else
@@ -171,7 +173,6 @@ namespace BriveLio
         {
             if (ok)
             {
-                _all_ok = true;
                 lbl.Foreground = Brushes.Green;
                 lbl.FontWeight = FontWeights.Normal;
                 lbl.Content = "OK";
@@ -357,7 +358,10 @@ namespace BriveLio
                     }
                 }
                 else
+                {
+                    m_shutdown = true;
                     App.Current.Shutdown();
+                }
             }
         }
 

@@ -82,13 +82,15 @@ namespace BriveLio
 				grdMuster.AutoGenerateColumns = true;
 				grdMuster.SelectedValuePath = "ID";
 
+				// The chosen To day counts whole, up to midnight after it.
+				DateTime? end = datePicker_End.SelectedDate?.Date.AddDays(1);
 				// The Include paths name the navigation properties loaded with each record.
 				var data = m_soldarixEntities.tblTimes
 				                           .Include("tblSuppliers")
 				                           .Include("tblUsers")
 				                           .Include("tblUserType")
 				                           .Where(d => d.login_date >= datePicker_Start.SelectedDate &&
-				                                       d.login_date <= datePicker_End.SelectedDate)
+				                                       d.login_date < end)
 				                           .Select(d => new
 				                                            {
 				                                                ID = d.time_guid,

@@ -30,7 +30,9 @@ namespace BriveLio.Utils
         static Net2()
         {
             m_net2_soldarix_user_guid_field = Properties.Settings.Default.Net2_Field_User_Guid;
-            m_net2_out_str = Properties.Settings.Default.Net2_Out_String.ToLower();
+            // A blank setting falls back to the default string, as Admin shows it.
+            m_net2_out_str = (string.IsNullOrWhiteSpace(Properties.Settings.Default.Net2_Out_String) ?
+                Properties.Settings.Default.Net2_Out_String_Default : Properties.Settings.Default.Net2_Out_String).ToLower();
             isConnectedToNet2 = false;
             // Disposes the client when the process exits, through the setter above.
             AppDomain.CurrentDomain.ProcessExit += StaticClass_Dtor;
