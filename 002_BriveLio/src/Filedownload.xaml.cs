@@ -70,10 +70,18 @@ namespace BriveLio
 
         private void btnClick_BrowseDownloadSource(object sender, RoutedEventArgs e)
         {
+            Microsoft.Win32.OpenFileDialog dialog = new Microsoft.Win32.OpenFileDialog();
+            if (dialog.ShowDialog(this) == true)
+                txtDownloadFrom.Text = dialog.FileName;
         }
 
         private void btnClick_BrowseDownloadDestination(object sender, RoutedEventArgs e)
         {
+            // The dialog starts from the current name; cancelling leaves it unchanged.
+            Microsoft.Win32.SaveFileDialog dialog = new Microsoft.Win32.SaveFileDialog();
+            dialog.FileName = txtDownloadTo.Text;
+            if (dialog.ShowDialog(this) == true)
+                txtDownloadTo.Text = dialog.FileName;
         }
 
         private void btnClick_Close(object sender, RoutedEventArgs e)

@@ -23,8 +23,9 @@ namespace BriveLio.Utils
         private readonly string m_title;
         private readonly string m_subTitle;
         private readonly Thickness m_margin;
-        private readonly string[] m_headers;
-        private readonly List<string[]> m_rows = new List<string[]>();
+        private readonly DataGrid m_dataGrid;
+        private string[] m_headers;
+        private List<string[]> m_rows;
         private readonly Typeface m_typeface = new Typeface("Segoe UI");
         private Size m_pageSize;
 
@@ -34,10 +35,21 @@ namespace BriveLio.Utils
             m_subTitle = subTitle;
             m_pageSize = pageSize;
             m_margin = margin;
+            m_dataGrid = dataGrid;
+        }
 
-            List<DataGridColumn> columns = dataGrid.Columns.Where(c => c.Visibility == Visibility.Visible).OrderBy(c => c.DisplayIndex).ToList();
+        /// <summary>
+        /// Reads the grid once, when the page count or the first page is asked for, so columns
+        /// hidden after the paginator is built are left out.
+        /// </summary>
+        private void ReadGrid()
+        {
+            if (m_rows != null)
+                return;
+            m_rows = new List<string[]>();
+            List<DataGridColumn> columns = m_dataGrid.Columns.Where(c => c.Visibility == Visibility.Visible).OrderBy(c => c.DisplayIndex).ToList();
             m_headers = columns.Select(c => Convert.ToString(c.Header)).ToArray();
-            foreach (object item in dataGrid.Items)
+            foreach (object item in m_dataGrid.Items)
             {
                 if (item == CollectionView.NewItemPlaceholder)
                     continue;
@@ -70,7 +82,7 @@ namespace BriveLio.Utils
 
         public override int PageCount
         {
-            get { return Math.Max(1, (m_rows.Count + RowsPerPage - 1) / RowsPerPage); }
+            get { ReadGrid(); return Math.Max(1, (m_rows.Count + RowsPerPage - 1) / RowsPerPage); }
         }
 
         public override Size PageSize
@@ -86,6 +98,7 @@ namespace BriveLio.Utils
 
         public override DocumentPage GetPage(int pageNumber)
         {
+            ReadGrid();
             DrawingVisual visual = new DrawingVisual();
             using (DrawingContext dc = visual.RenderOpen())
             {
