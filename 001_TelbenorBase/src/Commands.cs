@@ -185,10 +185,12 @@ namespace Telbenor.Base
             int ret = Conn.SimpleOperation(4110, (UInt16)nPos);
             if (ret < 0) return ret;
 
-            // On success this replaces gFpTemplate, the buffer that TemplateEnroll,
+            // Only on success this replaces gFpTemplate, the buffer that TemplateEnroll,
             // TemplateIdentify and TemplateVerify send.
-            if( !Conn.RecvBigData(out gFpTemplate, 1404) )
+            Byte[] template;
+            if( !Conn.RecvBigData(out template, 1404) )
                 return Conn.LastShortResult;
+            gFpTemplate = template;
             return 0;
         }
 

@@ -74,9 +74,11 @@ namespace Telbenor.Base
 
                 // The password goes as the long parameter of command 82, and the reply's long
                 // result carries the firmware version.
+                // A failed or refused login closes the socket again.
                 if (!SendCommand(82, 0, password) ||
                     !RecvResult())
                 {
+                    Conn.Close();
                     return false;
                 }
                 // The version is stored even when the login is refused. IsRevision4 and Is50K
@@ -84,6 +86,7 @@ namespace Telbenor.Base
                 Version = LastLongResult;
                 if (LastShortResult != 0)
                 {
+                    Conn.Close();
                     return false;
                 }
             }
