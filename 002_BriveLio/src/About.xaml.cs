@@ -24,9 +24,9 @@ namespace BriveLio
         {
             m_soldarixEntities = new SoldarixClientDBEntities();
             
-            // Reads the first device row only; with an empty tblDevices table FirstOrDefault
-            // yields null and reading device_id throws.
-            int deviceId = m_soldarixEntities.tblDevices.Select(d => d).FirstOrDefault().device_id;
+            // Reads the first device row only; with an empty tblDevices table the id shows as 0.
+            int deviceId = m_soldarixEntities.tblDevices.Select(d => d.device_id).FirstOrDefault();
+            m_soldarixEntities.Dispose();
 
             Assembly MyAssembly;
             System.Attribute MyAttribute;

@@ -361,7 +361,7 @@ namespace BriveLio {
             JpegBitmapEncoder encoder = new JpegBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(imageC));
             encoder.Save(memStream);
-            return memStream.GetBuffer();
+            return memStream.ToArray();
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e) {
@@ -913,8 +913,8 @@ namespace BriveLio {
                     return;
                 }
 
-                // The card number and expiry are always overwritten. Names are filled only when
-                // blank, and both come from the same Name field.
+                // The card number is always overwritten, and the expiry whenever the card gives
+                // one. Names are filled only when blank, and both come from the same Name field.
                 setCscsNo(cardData.CSCSNumber);
                 setExpiryDate(cardData.Expiry);
                 setFirstName(cardData.Name);
@@ -1006,11 +1006,13 @@ namespace BriveLio {
         }
 
         private void setExpiryDate(string expiryDate) {
-            // DateTime.Parse throws on an empty or unparsable expiry; the caller's catch reports
-            // it.
+            // A blank expiry, as on a card not yet synced, leaves the date as it is. DateTime.Parse
+            // throws on an unparsable one; the caller's catch reports it.
+            if (string.IsNullOrWhiteSpace(expiryDate))
+                return;
             DateTime exDate = DateTime.Parse(expiryDate);
 
-            if (DateTime.MinValue != exDate || DateTime.MaxValue != exDate)
+            if (DateTime.MinValue != exDate && DateTime.MaxValue != exDate)
                 dteCSCSEnd.SelectedDate = Utils.MiscFunctions.GetExpiryEOM(exDate);
         }
 

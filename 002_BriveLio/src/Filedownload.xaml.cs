@@ -54,8 +54,12 @@ namespace BriveLio
 
         private void wc_DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            // Runs on completion whether the download succeeded, failed or was cancelled, since
-            // the event arguments are not checked.
+            // A failed download is reported and the window stays open for another try.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Error: Download failed - Exception: " + e.Error.Message);
+                return;
+            }
             MessageBox.Show("Download Complete");
             this.Close(); 
         }

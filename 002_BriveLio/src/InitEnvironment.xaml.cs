@@ -139,6 +139,12 @@ namespace BriveLio
 
             worker.RunWorkerCompleted += ((s, args) =>
             {
+                // A check that threw on the worker counts as failed and is reported.
+                if (args.Error != null)
+                {
+                    _all_ok = false;
+                    new SoldarixException("Initialisation checks: " + args.Error.Message, args.Error, true);
+                }
                 // Registration shows a dialog, so it has to run here on the UI thread rather than
                 // in DoWork. After it, every check runs again from the start.
                 if (m_regcoderequired)
@@ -195,10 +201,11 @@ namespace BriveLio
         {
             bool r = false;
             string ss = "";
+            SoldarixClientDBEntities _sdb = null;
 
             try
             {
-                SoldarixClientDBEntities _sdb = new SoldarixClientDBEntities();
+                _sdb = new SoldarixClientDBEntities();
                 // The location comes from the first PC of the first device. With no devices or
                 // PCs, First throws and the check reports failure.
                 int m_location_id = _sdb.tblDevices.First().tblPC.First().location_id;
@@ -207,15 +214,24 @@ namespace BriveLio
                 {
                     // ss keeps the last reader's name and address for the error message.
                     ss = reader.name + " (" + reader.IPAddress.Trim() + ")";
-                    // r holds only the ping result of the last qualifying reader. Readers that are
-                    // not enroller, entry or exit are not pinged.
+                    // The first qualifying reader that does not answer ends the check as failed.
+                    // Readers that are not enroller, entry or exit are not pinged.
                     if (reader.IsEnroller || reader.IsEntry || reader.IsExit)
+                    {
                         r = DeviceStatus.Ping(reader.IPAddress);
+                        if (!r)
+                            break;
+                    }
                 }
             }
             catch (Exception e)
             {
                 SoldarixException se = new SoldarixException("CheckDevices: FP Reader failed " + ss, e, true);
+            }
+            finally
+            {
+                if (_sdb != null)
+                    _sdb.Dispose();
             }
 
             return r;
@@ -381,6 +397,10 @@ namespace BriveLio
                 // Stops the worker after this step and keeps the main window from opening.
                 m_shutdown = true;
                 return false;
+            }
+            finally
+            {
+                _sdb.Dispose();
             }
 
             return true;

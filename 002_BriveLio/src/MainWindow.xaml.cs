@@ -50,12 +50,13 @@ namespace BriveLio
             // No timer is started while a reimport date is set, so only manual Sync runs then.
             if (Properties.Settings.Default.SyncEnabled && string.IsNullOrEmpty(Properties.Settings.Default.ReimportNet2FromDate))
             {
-                // First() throws if tblDevices is empty. sync_freq is in seconds, e.g. 300 gives a
-                // five-minute interval.
-                int syncfreq = new SoldarixClientDBEntities().tblDevices.First().sync_freq;
+                // sync_freq is in seconds, e.g. 300 gives a five-minute interval. With tblDevices
+                // still empty there is none, and no timer is started.
+                int? syncfreq = new SoldarixClientDBEntities().tblDevices.Select(d => (int?)d.sync_freq).FirstOrDefault();
                 dispatcherTimer.Tick += new EventHandler(dispatcherTimer_Tick);
-                dispatcherTimer.Interval = new TimeSpan(0, 0, syncfreq);
-                dispatcherTimer.Start();
+                dispatcherTimer.Interval = new TimeSpan(0, 0, syncfreq ?? 0);
+                if (syncfreq != null)
+                    dispatcherTimer.Start();
             }
         }
 
@@ -212,6 +213,7 @@ namespace BriveLio
                     lblSync.Content += "Unknown";
                 }
             }
+            db.Dispose();
             // Runs even when no device exists, so the text may hold only the error count.
             if (Utils.Sync.ErrCount != 0)
             {
@@ -279,6 +281,12 @@ namespace BriveLio
                 {
                     try
                     {
+                        // A failure on the worker is reported and counted in the sync errors shown.
+                        if (args.Error != null)
+                        {
+                            Utils.Sync.ErrCount++;
+                            new SoldarixException("Sync: Exception - " + args.Error.Message, args.Error, Properties.Settings.Default.ForceExceptionDisplay);
+                        }
                         UpdateSyncInfo();
                         UpdateTurnstileStatus();
                         barSync.Visibility = Visibility.Collapsed;
@@ -335,10 +343,11 @@ namespace BriveLio
             var db = new SoldarixClientDBEntities();
 
             var device = (from d in db.tblDevices
-                          select d).First();
+                          select d).FirstOrDefault();
 
 
-            if (device.tblPC.Count > 0)
+            // With tblDevices still empty the title ends with an empty site name.
+            if (device != null && device.tblPC.Count > 0)
             {
                 var pc = device.tblPC.First();
 

@@ -31,6 +31,11 @@ namespace BriveLio
             {
                 MessageBox.Show("It was not possible to log into the Net2 Server", "Paxton Net2", MessageBoxButton.OK, MessageBoxImage.Hand);
             }
+            else
+            {
+                // Setting the result closes the dialog, as Cancel does with false.
+                DialogResult = true;
+            }
         }
 
         /// <summary>

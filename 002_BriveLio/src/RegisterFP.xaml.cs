@@ -108,8 +108,8 @@ namespace BriveLio
                 if ( Net2.isConnectedToNet2 )
                 {
                     // The Net2 token is added only after the USB enrollment returns without
-                    // throwing, so a failed scan never creates a door token. A false result from
-                    // AddCard leaves the window open with no message.
+                    // throwing, so a failed scan never creates a door token. AddCard reports a
+                    // false result itself, and the window stays open for another try.
                     success = Net2.AddCard(UserId);
                 }
                 else

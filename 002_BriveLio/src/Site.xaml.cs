@@ -44,8 +44,7 @@ namespace BriveLio
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            // The context is never disposed and the query runs on the UI thread when the window
-            // loads.
+            // The query runs on the UI thread when the window loads.
             var context = new SoldarixClientDBEntities();
 
             // Only rows with no logoff_date count, so a person is on site until signed off. Each
@@ -82,6 +81,7 @@ namespace BriveLio
                         break;
                 }
             }
+            context.Dispose();
 
             lblTot.Content = total.ToString();
 

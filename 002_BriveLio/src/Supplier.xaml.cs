@@ -106,11 +106,11 @@ namespace BriveLio
                 return;
             }
 
-            // Contains becomes a substring match in the query, so a typed name that occurs
-            // anywhere inside an existing name counts as existing. For example, "Smith" matches
-            // "Smith Brothers".
+            // Only another contractor of the same name counts as existing; "Smith" does not match
+            // "Smith Brothers", and a contractor being edited does not match itself.
+            Guid own_guid = m_supplier == null ? Guid.Empty : m_supplier.supplier_guid;
             var findSuppliers = from d in m_soldarixEntities.tblSuppliers
-                                where d.supplier_name.Contains(txtSupplier.Text)
+                                where d.supplier_name == txtSupplier.Text && d.supplier_guid != own_guid
                                 select d;
             
             if (findSuppliers.Count() != 0)
@@ -152,7 +152,9 @@ namespace BriveLio
                 m_soldarixEntities.tblSupplierTrades.Add(tst);
             }
 
-            m_soldarixEntities.tblSuppliers.Add(m_supplier);
+            // A contractor loaded through Supplier_Guid is already tracked and is updated instead.
+            if (m_soldarixEntities.Entry(m_supplier).State == System.Data.Entity.EntityState.Detached)
+                m_soldarixEntities.tblSuppliers.Add(m_supplier);
             m_soldarixEntities.SaveChanges();
             
             // DialogResult true tells the caller the save succeeded. The window is hidden rather

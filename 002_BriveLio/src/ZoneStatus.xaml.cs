@@ -62,6 +62,7 @@ namespace BriveLio
                 d.Supplier,
                 d.UserType
             });
+            _dbContext.Dispose();
 
             // The count is appended to the current Title, so each call to LoadGrid adds another
             // suffix.

@@ -229,8 +229,9 @@ namespace BriveLio
 		/// </param>
 		private void chkSignOut_Clicked(object sender, RoutedEventArgs e)
 		{
-			// The row's ID comes through SelectedValuePath. Single throws if no row matches, so a
-			// row must be selected when the button is clicked.
+			// The clicked button's row is selected first, so its ID comes through
+			// SelectedValuePath.
+			this.grdMuster.SelectedItem = ((FrameworkElement)sender).DataContext;
 			tblTimes time = m_soldarixEntities.tblTimes.Single(d => d.time_guid == (Guid)this.grdMuster.SelectedValue);
 
 			// An already closed record is left untouched, so the first sign-out time is never
@@ -281,6 +282,7 @@ namespace BriveLio
 				// The owner window is shown again as this one closes.
 				Owner.Show();
 			}
+			m_soldarixEntities.Dispose();
 		}
 
 		// --------------------------------------------------------------------
@@ -601,8 +603,8 @@ namespace BriveLio
 
         private void SetupPrintDataGrid()
         {
-            // This overwrites the window title with the count for the supplier just printed.
-            Title = "Muster Report - Total Users Signed In " + this.grdMusterPrint.Items.Count;
+            // The title keeps the count of the screen grid, not that of the supplier just printed.
+            Title = "Muster Report - Total Users Signed In " + this.grdMuster.Items.Count;
 
             if (grdMusterPrint.Items.Count > 0)
             {

@@ -83,6 +83,7 @@ namespace BriveLio
         {
             if (this.Owner != null)
                 this.Owner.Show();
+            m_soldarixEntities.Dispose();
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
@@ -92,6 +93,18 @@ namespace BriveLio
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
+            // Machine id, password and port must be blank or whole numbers; else the window stays
+            // open with its edits.
+            int number;
+            foreach (TextBox box in new TextBox[] { txtMachineID, txtPassword, txtPort })
+            {
+                if (!string.IsNullOrWhiteSpace(box.Text) && !int.TryParse(box.Text, out number))
+                {
+                    MessageBox.Show("Machine ID, password and port must be whole numbers.", "Reader", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                    return;
+                }
+            }
+
             // A new reader gets a fresh Guid and the location_id set by the caller.
             if (m_reader == null)
             {
@@ -102,8 +115,8 @@ namespace BriveLio
             }
 
             m_reader.name = txtName.Text;
-            // Blank numeric fields are stored as 0. Any other text must parse as an int, or
-            // int.Parse throws before SaveChanges.
+            // Blank numeric fields are stored as 0. Any other text parses as an int, as checked
+            // above.
             m_reader.MachineID = string.IsNullOrWhiteSpace(txtMachineID.Text) ? 0 : int.Parse(txtMachineID.Text);
             m_reader.Password = string.IsNullOrWhiteSpace(txtPassword.Text) ? 0 : int.Parse(txtPassword.Text);
             m_reader.Port = string.IsNullOrWhiteSpace(txtPort.Text) ? 0 : int.Parse(txtPort.Text);

@@ -106,8 +106,8 @@ namespace BriveLio
 
         private void chkDelete_Clicked(object sender, RoutedEventArgs e)
         {
-            // Acts on the grid's selected row. With no selection, the cast of a null SelectedValue
-            // to Guid throws.
+            // Acts on the clicked button's row, which is selected first.
+            grdReaders.SelectedItem = ((FrameworkElement)sender).DataContext;
             tblReaders tblReader = m_soldarixEntities.tblReader.Where(d => d.id == (Guid)grdReaders.SelectedValue).First();
             m_soldarixEntities.tblReader.Remove(tblReader);
             m_soldarixEntities.SaveChanges();
@@ -117,7 +117,8 @@ namespace BriveLio
         private void chkEdit_Clicked(object sender, RoutedEventArgs e)
         {
             Reader m_reader = new Reader();
-            // Setting reader_GUID loads the existing row, which keeps its own location.
+            grdReaders.SelectedItem = ((FrameworkElement)sender).DataContext;
+            // Setting reader_GUID loads the clicked row, which keeps its own location.
             // location_id applies only to new rows.
             m_reader.reader_GUID = (Guid)grdReaders.SelectedValue;
             m_reader.location_id = m_location_id;
@@ -129,12 +130,16 @@ namespace BriveLio
 
         private void chkPing_Clicked(object sender, RoutedEventArgs e)
         {
-            // Single throws if the id matches no row or more than one. Only a successful ping is
-            // reported.
+            // Pings the clicked button's row, which is selected first.
+            grdReaders.SelectedItem = ((FrameworkElement)sender).DataContext;
             tblReaders readerIP = m_soldarixEntities.tblReader.Single(d => d.id == (Guid)grdReaders.SelectedValue) ;
             if (DeviceStatus.Ping(readerIP.IPAddress))
             {
                 MessageBox.Show("Ping successful...reader communicating", "Ping Successful", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+            }
+            else
+            {
+                MessageBox.Show("Ping failed...reader not answering", "Ping Failed", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
 
@@ -157,6 +162,7 @@ namespace BriveLio
         {
             if (this.Owner != null)
                 this.Owner.Show();
+            m_soldarixEntities.Dispose();
         }
    }
 }

@@ -614,9 +614,9 @@ namespace BriveLio.Utils
                 {
                     if (stream1.Length != 0x57c)
                     {
-                        // The exception object is created but not thrown, so the read still goes
-                        // ahead.
+                        // A file of the wrong size is reported and nothing is loaded.
                         new SoldarixException("Invalid template file!", false);
+                        return false;
                     }
                     // Stream.Read may return fewer bytes than requested, and the count is not
                     // checked.
@@ -669,6 +669,7 @@ namespace BriveLio.Utils
                         if (stream1.Length != 0xab6300L)
                         {
                             new SoldarixException("Invalid database file!", false);
+                            return false;
                         }
                         stream1.Read(gFpDB, 0, 0xab6300);
                         stream1.Close();
@@ -780,9 +781,10 @@ namespace BriveLio.Utils
                 Bitmap bitmap1 = new Bitmap(text1);
                 if ((bitmap1.Width != 0x100) || (bitmap1.Height != 0x100))
                 {
-                    // The exception is created but not thrown. A smaller image will make GetPixel
-                    // throw inside the loop.
+                    // An image of any other size is reported and nothing is uploaded.
                     new SoldarixException("It is'nt 256x256 image file!", false);
+                    bitmap1.Dispose();
+                    return false;
                 }
                 for (int num1 = 0; num1 < 0x100; num1++)
                 {
@@ -794,6 +796,7 @@ namespace BriveLio.Utils
                         bmp.SetPixel(num2, num1, color1);
                     }
                 }
+                bitmap1.Dispose();
             }
             else
             {
@@ -814,6 +817,7 @@ namespace BriveLio.Utils
                         bmp.SetPixel(num6, num5, color2);
                     }
                 }
+                bitmap2.Dispose();
             }
             if (OemCmdImage256Put() != 0)
             {
@@ -914,9 +918,10 @@ namespace BriveLio.Utils
                 {
                     return false;
                 }
-                // The exception object is created but not thrown, so the entry is written even
-                // when the ID is taken.
-                new SoldarixException("ID " + user_id + " already taken", false);
+                // A taken ID is reported with the free ID the device offers, and nothing is
+                // written.
+                new SoldarixException("ID " + user_id + " already taken, ID " + num1 + " is free", false);
+                return false;
             }
             gFpEnumerate[nPos].ID = user_id;
             gFpEnumerate[nPos].Valid = 1;

@@ -122,7 +122,7 @@ namespace BriveLio.Utils
 
             // Walks left from the character before start_pos, collecting digits until a non-digit
             // or the string start: "Room12" at 6 gives 12. With no digits, the empty string fails
-            // to parse, and values above 32767 overflow Int16.
+            // to parse.
             while (i-- > 0)
             {
                 if (!Char.IsNumber(str[i]))
@@ -131,7 +131,7 @@ namespace BriveLio.Utils
                 s = str[i] + s;
             }
 
-            return Convert.ToInt16(s);
+            return Convert.ToInt32(s);
         }
 
         /// <summary>
@@ -209,10 +209,10 @@ namespace BriveLio.Utils
             try
             {
                 string[] splitName = name.Split(' ');
-                // With two or three parts the second part is returned. With four or more, the
-                // parts between the first and the last are joined, each with a leading space: "A B
-                // C D" gives " B C".
-                if (splitName.Length == 3 || splitName.Length == 2)
+                // With three parts the second part is returned. With four or more, the parts
+                // between the first and the last are joined, each with a leading space: "A B C D"
+                // gives " B C". With one or two, the first part is returned.
+                if (splitName.Length == 3)
                 {
                     firstname = splitName[1];
                 }

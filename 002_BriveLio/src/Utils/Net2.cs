@@ -20,6 +20,7 @@ namespace BriveLio.Utils
         /// </summary>
         public static OemClient Net2Client { get { return _net2Client; } set { if (_net2Client != null) { _net2Client.Dispose(); isConnectedToNet2 = false; } ; _net2Client = value; } }
         private static bool isRunningGetTimes = false;
+        private static bool hasReimportedNet2Events = false;
         public static string m_net2_soldarix_user_guid_field;
         public static string m_net2_out_str;
         public static bool isConnectedToNet2;
@@ -68,7 +69,10 @@ namespace BriveLio.Utils
                         if (isConnectedToNet2)
                         {
                             // Handlers are attached only after a successful login. A later
-                            // reconnect that calls this method again attaches them a second time.
+                            // reconnect that calls this method again on the same client first
+                            // detaches them, so each stays attached once.
+                            Net2.Net2Client.Net2ServerReconnected -= ClientNet2ServerReconnected;
+                            Net2.Net2Client.Net2ServerDisconnected -= ClientNet2ServerDisconnected;
                             Net2.Net2Client.Net2ServerReconnected += ClientNet2ServerReconnected;
                             Net2.Net2Client.Net2ServerDisconnected += ClientNet2ServerDisconnected;
                         }
@@ -274,6 +278,7 @@ namespace BriveLio.Utils
             catch (Exception ex)
             {
                 MessageBox.Show("ImportNet2User Exception tblUser - " + ex.Message + " --- " + ex.InnerException);
+                return null;
             }
 
             MiscFunctions.UpdateLogFile(String.Format("ImportNet2User: Added with user guid {0} ", suser.user_guid));
@@ -352,8 +357,8 @@ namespace BriveLio.Utils
                 MessageBox.Show("ImportNet2User Exception tblBREEAMTemplate - " + ex.Message + " --- " + ex.InnerException);
             }
             // Saved before the guid is written back, so the local user exists before the holder
-            // record points at it. If the write-back fails, the local rows stay and null is
-            // returned.
+            // record points at it. If the write-back fails, the local rows are removed again and
+            // null is returned, so the holder's next event imports it afresh.
             se.SaveChanges();
 
             try
@@ -368,6 +373,7 @@ namespace BriveLio.Utils
                     if (!Net2.UpdateUserRecord(net2_user.UserId, net2_user.AccessLevelId, net2_user.DepartmentId, net2_user.AntiPassbackUser, net2_user.AlarmUser, net2_user.FirstName, net2_user.MiddleName, net2_user.Surname, net2_user.Telephone, net2_user.Extension, net2_user.PIN, net2_user.Picture, net2_user.ActivationDate, net2_user.Active, net2_user.Fax, net2_user.ExpiryDate, customFields))
                     {
                         new SoldarixException("Unable to link user " + suser.first_name + " " + suser.last_name + "(" + suser.user_guid + ") Net2 field " + Net2.m_net2_soldarix_user_guid_field + " error - " + Net2.LastErrorMessage(), true);
+                        RemoveUnlinkedUser(se, suser);
                         return null;
                     }
                 }
@@ -375,9 +381,23 @@ namespace BriveLio.Utils
             catch (Exception ex)
             {
                 MessageBox.Show("ImportNet2User Exception Update Net2 - " + ex.Message + " --- " + ex.InnerException);
+                RemoveUnlinkedUser(se, suser);
+                return null;
             }
 
             return suser;
+        }
+
+        /// <summary>
+        /// Deletes a just imported user, with its rows, whose Net2 holder could not be linked to it.
+        /// </summary>
+        private static void RemoveUnlinkedUser(SoldarixClientDBEntities se, tblUsers suser)
+        {
+            se.tblCSCS.RemoveRange(suser.tblCSCS.ToList());
+            se.tblUserLocations.RemoveRange(suser.tblUserLocations.ToList());
+            se.tblBREEAMTemplate.RemoveRange(suser.tblBREEAMTemplate.ToList());
+            se.tblUsers.Remove(suser);
+            se.SaveChanges();
         }
 
         public static Guid LookupSoldarixSupplierByName(int client_id, string department_name)
@@ -408,26 +428,28 @@ namespace BriveLio.Utils
                 }
                 catch (Exception ex)
                 {
-                    // If the insert fails, the new guid is still returned even though no row was
-                    // saved.
+                    // If the insert fails, the error goes on to the caller, as no row was saved.
                     MessageBox.Show("LookupSoldarixSupplierByName: Department :" + department_name + ", exception - " + ex.InnerException);
+                    se.Dispose();
+                    throw;
                 }
             }
+            se.Dispose();
             return sup.supplier_guid;
         }
 
         public static int GetNet2DepartmentId(string dept_name)
         {
             IDepartments objNet2Departments = Net2Client.ViewDepartments();
-            // Name match ignores case. A missing department is added and the lookup repeats, so
-            // this recurses for as long as the add does not make the name visible.
+            // Name match ignores case. A missing department is added and looked up once more; if
+            // the add does not make the name visible, 0 (no department) is given.
             DepartmentsSet.DepartmentRow department = objNet2Departments.DepartmentsDataSource.Department.FirstOrDefault(x => x.Name.ToUpper() == dept_name.ToUpper());
             if (department == null)
             {
                 Net2Client.AddDepartment(dept_name);
-                return GetNet2DepartmentId(dept_name);
+                department = Net2Client.ViewDepartments().DepartmentsDataSource.Department.FirstOrDefault(x => x.Name.ToUpper() == dept_name.ToUpper());
             }
-            return department.DepartmentID;
+            return department == null ? 0 : department.DepartmentID;
         }
 
         public static string GetNet2FieldValue(string field_name, IUserView net2_user)
@@ -601,9 +623,9 @@ namespace BriveLio.Utils
                 tblPCs device = se.tblPC.Select(d => d).First();
                 int last_event_id = device.last_net2_event_id;
                 string re_import = Properties.Settings.Default.ReimportNet2FromDate;
-                // A re-import happens when a start date is configured, or when no event has ever
-                // been stored (id 0).
-                bool bImportingOldEvents = (!string.IsNullOrEmpty(re_import) || last_event_id == 0);
+                // A re-import happens on the first run after start when a start date is configured,
+                // or when no event has ever been stored (id 0). Later runs go on from the stored id.
+                bool bImportingOldEvents = ((!string.IsNullOrEmpty(re_import) && !hasReimportedNet2Events) || last_event_id == 0);
                 if (bImportingOldEvents)
                 {
                     if (string.IsNullOrEmpty(re_import))
@@ -737,6 +759,7 @@ namespace BriveLio.Utils
                         RemoveUserAccessLevel(Properties.Settings.Default.RemoveAccessNoSignIn, true);
                         if (bImportingOldEvents)
                         {
+                            hasReimportedNet2Events = true;
                             MessageBox.Show("Finished processing event records");
                         }
                     }
