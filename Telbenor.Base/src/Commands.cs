@@ -84,7 +84,7 @@ namespace Telbenor.Base
 
         public int Trigger(int channel)
         {
-            return Conn.SimpleOperation(4132, (UInt16)(0), (UInt32)channel);
+            return Conn.SimpleOperation(4132, 0, (UInt32)channel);
         }
 
         /// <summary>
