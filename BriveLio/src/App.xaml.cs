@@ -37,7 +37,7 @@ namespace BriveLio
         static void AppHandler(object sender, UnhandledExceptionEventArgs args)
         {
             Exception ex = (Exception)args.ExceptionObject;
-            Utils.SoldarixException s = new Utils.SoldarixException(ex,true);
+            new Utils.SoldarixException(ex,true);
         }
 
         /// <summary>

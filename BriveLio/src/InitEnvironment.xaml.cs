@@ -226,7 +226,7 @@ namespace BriveLio
             }
             catch (Exception e)
             {
-                SoldarixException se = new SoldarixException("CheckDevices: FP Reader failed " + ss, e, true);
+                new SoldarixException("CheckDevices: FP Reader failed " + ss, e, true);
             }
             finally
             {

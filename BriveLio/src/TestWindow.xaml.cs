@@ -31,7 +31,7 @@ namespace BriveLio
             // and the instance is not used further.
             try
             {
-                CSCSSmartCardAPI cscsAPI = new CSCSSmartCardAPI();
+                new CSCSSmartCardAPI();
             }
             catch (Exception ex)
             {

@@ -68,8 +68,6 @@ namespace BriveLio
             // suffix.
             Title = Title + " - Total Users Signed In " + e.Count();
 
-            var _selectedIndex = grdStatus.SelectedIndex;
-
             grdStatus.ItemsSource = null;
             grdStatus.Columns.Clear();
             grdStatus.AutoGenerateColumns = true;

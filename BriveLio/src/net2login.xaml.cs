@@ -49,7 +49,7 @@ namespace BriveLio
             }
             catch (Exception ex)
             {
-                SoldarixException soldarixEx = new SoldarixException(ex, true);
+                new SoldarixException(ex, true);
             }
         }
 

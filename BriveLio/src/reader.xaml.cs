@@ -53,7 +53,6 @@ namespace BriveLio
         {
             if (m_reader != null)
             {
-                Guid rID = m_reader.id;
                 // An empty id counts as no reader, so OK adds a new row.
                 if (!m_reader.id.Equals(Guid.Empty))
                 {

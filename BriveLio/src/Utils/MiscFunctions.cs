@@ -50,8 +50,7 @@ namespace BriveLio.Utils
         {
             ConnectionState flags = 0;
             // The flags are filled but not read; only the returned result is used.
-            bool connected = InternetGetConnectedState(ref flags, 0);
-            return connected;
+            return InternetGetConnectedState(ref flags, 0);
         }
 
         public static string FormatDateTime(DateTime? date)
@@ -199,8 +198,7 @@ namespace BriveLio.Utils
         {
             // First of the month, plus one month, minus one day, gives the last day: any April
             // date yields April 30. The time of day is dropped.
-            DateTime EOM = new DateTime(dt.Year, dt.Month, 1).AddMonths(1).AddDays(-1);
-            return EOM;
+            return new DateTime(dt.Year, dt.Month, 1).AddMonths(1).AddDays(-1);
         }
 
         public static string GetFirstname(string name)

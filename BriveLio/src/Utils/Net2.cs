@@ -498,7 +498,6 @@ namespace BriveLio.Utils
         public static bool Net2User(tblUsers user, int access_level, IUserView net2_user)
         {
             bool result = false;
-            int accesslevelid = access_level;
             // Department 0 is sent unless departments are configured to mirror suppliers.
             int departmentid = Properties.Settings.Default.Net2_UseDeptAsSupplier ? Net2.GetNet2DepartmentId(user.tblSuppliers.supplier_name) : 0;
             bool AntiPassbackUser = true;
@@ -539,7 +538,7 @@ namespace BriveLio.Utils
 
             if (net2_user != null)
             {
-                result = Net2Client.UpdateUserRecord(net2_user.UserId, accesslevelid, departmentid, AntiPassbackUser, AlarmUser,
+                result = Net2Client.UpdateUserRecord(net2_user.UserId, access_level, departmentid, AntiPassbackUser, AlarmUser,
                     FirstName, MiddleName, Surname, Telephone, Extension, PIN, Picture, activationdate, Active, Fax, ExpiryDate, customFields);
                 // Cleared so LastCreatedUserId never reports a holder from an earlier add after an
                 // update.
@@ -549,7 +548,7 @@ namespace BriveLio.Utils
             }
             else
             {
-                Net2.lastCreatedNet2UserId = Net2Client.AddNewUser(accesslevelid, departmentid, AntiPassbackUser, AlarmUser,
+                Net2.lastCreatedNet2UserId = Net2Client.AddNewUser(access_level, departmentid, AntiPassbackUser, AlarmUser,
                     FirstName, MiddleName, Surname, Telephone, Extension, PIN, Picture, DateTime.Now, DaysEnabled,
                     ScheduleModifier, Active, Fax, ExpiryDate, customFields);
                 // Only a positive id counts as a successful add.

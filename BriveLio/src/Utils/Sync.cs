@@ -128,7 +128,7 @@ namespace BriveLio.Utils
                     tableName = e.Conflict.RemoteChange.TableName;
                 }
             }
-            catch (NullReferenceException nex)
+            catch (NullReferenceException)
             {
                 tableName = "*Unknown*";
             }
@@ -456,7 +456,7 @@ namespace BriveLio.Utils
                 // A failed sync is only counted and logged here. Success is decided by the
                 // registration check below, not by this exception.
                 ErrCount++;
-                SoldarixException simex = new SoldarixException("InitPC: Synchronization failed - " + ex.Message, ex, true);
+                new SoldarixException("InitPC: Synchronization failed - " + ex.Message, ex, true);
                 MiscFunctions.UpdateLogFile("InitPC: Synchronization exception - " + ex.Message);
             }
             string prvpccode = m_pccode;
@@ -664,7 +664,7 @@ namespace BriveLio.Utils
                         // A failing scope is counted and logged, and the loop moves on to the next
                         // scope.
                         ErrCount++;
-                        SoldarixException simex = new SoldarixException("DoSync: Synchronization failed - " + ex.Message, ex, showSyncErr);
+                        new SoldarixException("DoSync: Synchronization failed - " + ex.Message, ex, showSyncErr);
                         MiscFunctions.UpdateLogFile("DoSync: Synchronization exception - " + ex.Message);
                     }
 
@@ -880,7 +880,7 @@ namespace BriveLio.Utils
                             catch (Exception ex)
                             {
                                 ErrCount++;
-                                SoldarixException simex = new SoldarixException("ProvisionClient2: Deprovision client scope " + devicescope + " failed, exception - " +  ex.Message, ex, showSyncErr);
+                                new SoldarixException("ProvisionClient2: Deprovision client scope " + devicescope + " failed, exception - " +  ex.Message, ex, showSyncErr);
                                 MiscFunctions.UpdateLogFile("ProvisionClient2: Deprovision client scope " + devicescope + " failed, exception - " + ex.Message);
                             }
                         }
@@ -902,7 +902,7 @@ namespace BriveLio.Utils
                         catch (Exception ex)
                         {
                             ErrCount++;
-                            SoldarixException simex = new SoldarixException("ProvisionClient3: Check/create scope " + devicescope + " failed, exception - " + ex.Message, ex, showSyncErr);
+                            new SoldarixException("ProvisionClient3: Check/create scope " + devicescope + " failed, exception - " + ex.Message, ex, showSyncErr);
                             MiscFunctions.UpdateLogFile("ProvisionClient3: Check/create scope " + devicescope + " failed, exception - " + ex.Message);
                         }
 
