@@ -198,7 +198,7 @@ namespace BriveLio {
         private void SetUpUser() {
             //Following user load up the Net2 database API
             if (Utils.Net2.isConnectedToNet2) {
-                IUsers m_net2_users = Utils.Net2.ViewUserRecords((Guid)m_user.user_guid);
+                IUsers m_net2_users = Utils.Net2.ViewUserRecords(m_user.user_guid);
                 if (m_net2_users != null) {
                     if (m_isDiag) MessageBox.Show(string.Concat("Diag: Net2 user count returned ", m_net2_users.UsersList().Count, " for user guid ", m_user.user_guid));
                     if (m_net2_users.UsersList().Count > 0) {
@@ -627,7 +627,7 @@ namespace BriveLio {
                     m_cscs.allow_passback = chkPassBack.IsChecked.Value;
                     // A cleared expiry date leaves the previously stored date in place.
                     if (dteCSCSEnd.SelectedDate != null)
-                        m_cscs.valid_until = (DateTime)dteCSCSEnd.SelectedDate;
+                        m_cscs.valid_until = dteCSCSEnd.SelectedDate;
 
                     if (m_isDiag) MessageBox.Show("Diag: About to save PPE details");
                     SavePPE(m_location_id);

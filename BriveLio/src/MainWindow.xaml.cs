@@ -229,7 +229,7 @@ namespace BriveLio
         {
             // ReportProgress marshals to the UI thread through the worker's synchronisation
             // context.
-            worker.ReportProgress(10 + (int)(((float)percentage) * 0.9));
+            worker.ReportProgress(10 + (int)(percentage * 0.9));
         }
 
         private delegate void InlineDelegate();
@@ -255,14 +255,14 @@ namespace BriveLio
 
                     // DoWork runs off the UI thread, so progress updates go through the captured
                     // dispatcher.
-                    pdDispatcher.BeginInvoke(updPDel, new object[] { (int)5 });
+                    pdDispatcher.BeginInvoke(updPDel, new object[] { 5 });
 
                     if (Net2.isConnectedToNet2)
                     {
                         Net2.GetTimes();
                     }
 
-                    pdDispatcher.BeginInvoke(updPDel, new object[] { (int)50 });
+                    pdDispatcher.BeginInvoke(updPDel, new object[] { 50 });
 
                     Utils.Sync sync = new Sync();
 
@@ -273,7 +273,7 @@ namespace BriveLio
                         sync.SynchroniseBasics();
                     }
 
-                    pdDispatcher.BeginInvoke(updPDel, new object[] { (int)100 });
+                    pdDispatcher.BeginInvoke(updPDel, new object[] { 100 });
                 };
                 // IsSyncRunning is cleared in finally so a failure while refreshing the UI never
                 // locks out later syncs.
@@ -324,7 +324,7 @@ namespace BriveLio
             lblSync.Content = "Syncing: ";
             btnSync.Visibility = Visibility.Collapsed;
             barSync.Visibility = Visibility.Visible;
-            barSync.Value = (double)percentage;
+            barSync.Value = percentage;
         }
 
         private void lnkReaders_MouseUp(object sender, MouseButtonEventArgs e)

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -158,19 +157,17 @@ namespace BriveLio
                         {
                             // Show all grouped in/out if there is an error
                             MiscFunctions.UpdateLogFile("Filter last sign in error: " + ex.ToString());
-                            // A List of the anonymous type implements IList, so the cast keeps the
-                            // same rows unchanged.
-                            grdMuster.ItemsSource = (IList)results;
+                            grdMuster.ItemsSource = results;
                         }
                     }
                     else
                     {
-                        grdMuster.ItemsSource = (IList)results;
+                        grdMuster.ItemsSource = results;
                     }
                 }
                 else
                 {
-                    grdMuster.ItemsSource = (IList)results;
+                    grdMuster.ItemsSource = results;
                 }
 
 				// The count is taken after every filter, including the per-day grouping, so it

@@ -592,7 +592,7 @@ namespace BriveLio.Utils
                     remoteProvider.MemoryDataCacheSize = m_MemorySize;
 
                     // Only the remote provider is given a transaction size.
-                    remoteProvider.ApplicationTransactionSize = (long)m_BatchSize;
+                    remoteProvider.ApplicationTransactionSize = m_BatchSize;
 
                     remoteProvider.ChangesApplied += new EventHandler<DbChangesAppliedEventArgs>(remoteSSP_ChangesApplied);
 
@@ -630,7 +630,7 @@ namespace BriveLio.Utils
                             // Progress is reported only after a scope succeeds, as (100 * i) / n
                             // with integer division. With 8 scopes this gives 0, 12, 25, 37, 50,
                             // 62, 75 and 87, so it never reaches 100.
-                            Status((int)(((100 * i) / scopes.Length)), e);
+                            Status((100 * i) / scopes.Length, e);
                         }
 
                         // The handler only writes a summary when the table changes, so the last
