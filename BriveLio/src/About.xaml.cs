@@ -28,26 +28,24 @@ namespace BriveLio
             int deviceId = m_soldarixEntities.tblDevices.Select(d => d.device_id).FirstOrDefault();
             m_soldarixEntities.Dispose();
 
-            Assembly MyAssembly;
-            System.Attribute MyAttribute;
-            System.Attribute MyAttribute2;
-            System.Attribute MyAttribute3;
-            System.Attribute MyAttribute4;
-            System.Attribute MyAttribute5;
+            Assembly assembly;
+            System.Attribute fileVersionAttribute;
+            System.Attribute descriptionAttribute;
+            System.Attribute companyAttribute;
+            System.Attribute copyrightAttribute;
 
-            MyAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            MyAttribute = System.Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyFileVersionAttribute));
-            MyAttribute2 = System.Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyTitleAttribute));
-            MyAttribute3 = System.Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyDescriptionAttribute));
-            MyAttribute4 = System.Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyCompanyAttribute));
-            MyAttribute5 = System.Attribute.GetCustomAttribute(MyAssembly, typeof(AssemblyCopyrightAttribute));
+            assembly = System.Reflection.Assembly.GetExecutingAssembly();
+            fileVersionAttribute = System.Attribute.GetCustomAttribute(assembly, typeof(AssemblyFileVersionAttribute));
+            descriptionAttribute = System.Attribute.GetCustomAttribute(assembly, typeof(AssemblyDescriptionAttribute));
+            companyAttribute = System.Attribute.GetCustomAttribute(assembly, typeof(AssemblyCompanyAttribute));
+            copyrightAttribute = System.Attribute.GetCustomAttribute(assembly, typeof(AssemblyCopyrightAttribute));
             
             // Each cast assumes the attribute is declared on the assembly; GetCustomAttribute
             // returns null when it is absent, and the access then throws.
-            this.lblDesc.Content = ((AssemblyDescriptionAttribute)MyAttribute3).Description;
-            this.lblAssemblyVer.Content = ((AssemblyFileVersionAttribute)MyAttribute).Version + " (Device Id: "+ deviceId + ")";
-            this.lblCopyright.Content = ((AssemblyCopyrightAttribute)MyAttribute5).Copyright + "  " + ((AssemblyCompanyAttribute)MyAttribute4).Company;
-            this.textBoxAppPath.Text = MyAssembly.Location;
+            this.lblDesc.Content = ((AssemblyDescriptionAttribute)descriptionAttribute).Description;
+            this.lblAssemblyVer.Content = ((AssemblyFileVersionAttribute)fileVersionAttribute).Version + " (Device Id: "+ deviceId + ")";
+            this.lblCopyright.Content = ((AssemblyCopyrightAttribute)copyrightAttribute).Copyright + "  " + ((AssemblyCompanyAttribute)companyAttribute).Company;
+            this.textBoxAppPath.Text = assembly.Location;
         }
 
         private void btnClick_DownloadUpdate(object sender, RoutedEventArgs e)
