@@ -99,27 +99,27 @@ namespace BriveLio {
             m_location_id = m_device.tblPC.First().location_id;
             m_use_breeam = m_device.tblPC.First().tblLocations.use_BREEAM;
 
-            var gb = m_soldarixEntities.tblUserType.Select(d => d);
-            cmbUserTypes.ItemsSource = gb.ToList();
+            var userTypes = m_soldarixEntities.tblUserType.Select(d => d);
+            cmbUserTypes.ItemsSource = userTypes.ToList();
             cmbUserTypes.DisplayMemberPath = "user_type_name";
             cmbUserTypes.SelectedValuePath = "user_type_id";
 
 
-            var gc = m_soldarixEntities.tblSuppliers.OrderBy(d => d.supplier_name);
+            var suppliers = m_soldarixEntities.tblSuppliers.OrderBy(d => d.supplier_name);
             cmbSupplier.DisplayMemberPath = "supplier_name";
             cmbSupplier.SelectedValuePath = "supplier_guid";
-            cmbSupplier.ItemsSource = gc.ToList();
+            cmbSupplier.ItemsSource = suppliers.ToList();
 
 
-            var gd = m_soldarixEntities.tblVisitType.OrderBy(d => d.visit_name);
+            var visitTypes = m_soldarixEntities.tblVisitType.OrderBy(d => d.visit_name);
             cmbPurpose.DisplayMemberPath = "visit_name";
             cmbPurpose.SelectedValuePath = "visit_type_id";
-            cmbPurpose.ItemsSource = (gd.ToList());
+            cmbPurpose.ItemsSource = (visitTypes.ToList());
 
             // Left join of every PPE item against this location's PPE list. Items configured for
             // the location get a "*" prefix on their display name. Every item is listed either
             // way, ordered by the unprefixed name.
-            var ge = m_soldarixEntities.tblPPE
+            var ppeItems = m_soldarixEntities.tblPPE
                 .SelectMany(ppe => m_soldarixEntities.tblLocationPPE.Where(x => ppe.ppe_id == x.ppe_id && x.location_id == m_location_id).DefaultIfEmpty(),
                 (ppe, lp) => new { ppe, lp })
                 .OrderBy(h => h.ppe.ppe_item)
@@ -129,51 +129,51 @@ namespace BriveLio {
             // The list holds new, unattached tblPPEs objects that carry only the id and display
             // name. Selection is later matched by ppe_id, never by object identity with context
             // entities.
-            var q2 = new List<tblPPEs>();
-            foreach (var ps in ge) {
+            var ppeList = new List<tblPPEs>();
+            foreach (var ps in ppeItems) {
                 tblPPEs ppe = new tblPPEs();
                 ppe.ppe_id = ps.ppe_id;
                 ppe.ppe_item = ps.ppe_item;
-                q2.Add(ppe);
+                ppeList.Add(ppe);
             }
 
             lstPPE.DisplayMemberPath = "ppe_item";
             lstPPE.SelectedValuePath = "ppe_id";
-            lstPPE.ItemsSource = q2;
+            lstPPE.ItemsSource = ppeList;
 
             dteCSCSEnd.Text = null;
 
-            var h2 = m_soldarixEntities.tblCSCSCardType.OrderBy(d => d.name);
+            var cardTypes = m_soldarixEntities.tblCSCSCardType.OrderBy(d => d.name);
             cmbCardType.DisplayMemberPath = "name";
             cmbCardType.SelectedValuePath = "id";
-            cmbCardType.ItemsSource = (h2.ToList());
+            cmbCardType.ItemsSource = (cardTypes.ToList());
 
-            var l = m_soldarixEntities.tblOccupation.OrderBy(d => d.name);
+            var occupations = m_soldarixEntities.tblOccupation.OrderBy(d => d.name);
             cmbOccupation.DisplayMemberPath = "name";
             cmbOccupation.SelectedValuePath = "id";
-            cmbOccupation.ItemsSource = (l.ToList());
+            cmbOccupation.ItemsSource = (occupations.ToList());
 
-            var n = m_soldarixEntities.tblJourneyType.OrderBy(d => d.sort);
+            var journeyTypes = m_soldarixEntities.tblJourneyType.OrderBy(d => d.sort);
             cmbJourneyType.DisplayMemberPath = "name";
             cmbJourneyType.SelectedValuePath = "id";
-            cmbJourneyType.ItemsSource = (n.ToList());
+            cmbJourneyType.ItemsSource = (journeyTypes.ToList());
 
-            var o = m_soldarixEntities.tblFuelType.OrderBy(d => d.sort);
+            var fuelTypes = m_soldarixEntities.tblFuelType.OrderBy(d => d.sort);
             cmbFuelType.DisplayMemberPath = "name";
             cmbFuelType.SelectedValuePath = "id";
-            cmbFuelType.ItemsSource = (o.ToList());
+            cmbFuelType.ItemsSource = (fuelTypes.ToList());
 
-            var j = m_soldarixEntities.tblTrades
+            var trades = m_soldarixEntities.tblTrades
                     .Select(d => d);
             cmbTradeType.DisplayMemberPath = "trade_name";
             cmbTradeType.SelectedValuePath = "trade_id";
-            cmbTradeType.ItemsSource = (j.ToList());
+            cmbTradeType.ItemsSource = (trades.ToList());
 
             //Set up Net2 dependent gui elements
             if (Utils.Net2.isConnectedToNet2) {
                 cmbAccess.IsEnabled = true;
-                IAccessLevels m = Utils.Net2.ViewAccessLevels();
-                cmbAccess.ItemsSource = m.AccessLevelsDictionary();
+                IAccessLevels accessLevels = Utils.Net2.ViewAccessLevels();
+                cmbAccess.ItemsSource = accessLevels.AccessLevelsDictionary();
                 cmbAccess.DisplayMemberPath = "Value";
                 cmbAccess.SelectedValuePath = "Key";
             }
@@ -198,11 +198,11 @@ namespace BriveLio {
         private void SetUpUser() {
             //Following user load up the Net2 database API
             if (Utils.Net2.isConnectedToNet2) {
-                IUsers m_net2_users = Utils.Net2.ViewUserRecords(m_user.user_guid);
-                if (m_net2_users != null) {
-                    if (m_isDiag) MessageBox.Show(string.Concat("Diag: Net2 user count returned ", m_net2_users.UsersList().Count, " for user guid ", m_user.user_guid));
-                    if (m_net2_users.UsersList().Count > 0) {
-                        m_net2_user = m_net2_users.UsersList().First().Value;
+                IUsers net2Users = Utils.Net2.ViewUserRecords(m_user.user_guid);
+                if (net2Users != null) {
+                    if (m_isDiag) MessageBox.Show(string.Concat("Diag: Net2 user count returned ", net2Users.UsersList().Count, " for user guid ", m_user.user_guid));
+                    if (net2Users.UsersList().Count > 0) {
+                        m_net2_user = net2Users.UsersList().First().Value;
                         if (m_isDiag) MessageBox.Show(string.Concat("Diag: Have net2 details for user ", m_net2_user.UserId, " - ", m_net2_user.Surname));
                     }
                 } else {
@@ -379,10 +379,10 @@ namespace BriveLio {
 
         private void btnAddSupplier_Click(object sender, RoutedEventArgs e) {
             var frmSup = new Supplier();
-            bool rf;
+            bool saved;
             // A null ShowDialog result would throw on this cast.
-            rf = (bool)frmSup.ShowDialog();
-            if (rf) {
+            saved = (bool)frmSup.ShowDialog();
+            if (saved) {
                 var ds = m_soldarixEntities.tblSuppliers.OrderBy(d => d.supplier_name);
                 cmbSupplier.ItemsSource = (ds.ToList());
                 cmbSupplier.SelectedValue = frmSup.Supplier_Guid;
@@ -697,13 +697,13 @@ namespace BriveLio {
             // Reconciles this location's PPE rows with the list selection. Rows still selected are
             // kept, rows no longer selected are deleted from both the user and the context, and
             // selections with no row get a new row. Rows for other locations are never touched.
-            var other_loc_ppe = m_user.tblUserPPE.Where(ul => ul.location_id == location_id).ToList();
+            var location_ppe = m_user.tblUserPPE.Where(ul => ul.location_id == location_id).ToList();
             var current_ppe_list = new List<tblPPEs>();
             foreach (tblPPEs v in lstPPE.SelectedItems) {
                 current_ppe_list.Add(v);
             }
-            for (int item = 0; item < other_loc_ppe.Count(); item++) {
-                var ol = other_loc_ppe.ElementAt(item);
+            for (int item = 0; item < location_ppe.Count(); item++) {
+                var ol = location_ppe.ElementAt(item);
                 bool found = false;
                 foreach (tblPPEs cl in current_ppe_list) {
                     if (cl.ppe_id == ol.ppe_id) {
@@ -723,11 +723,11 @@ namespace BriveLio {
                 }
             }
             foreach (tblPPEs cl in current_ppe_list) {
-                var ll = new tblUserPPEs();
-                ll.user_ppe_guid = Guid.NewGuid();
-                ll.location_id = location_id;
-                ll.ppe_id = cl.ppe_id;
-                m_user.tblUserPPE.Add(ll);
+                var new_ppe = new tblUserPPEs();
+                new_ppe.user_ppe_guid = Guid.NewGuid();
+                new_ppe.location_id = location_id;
+                new_ppe.ppe_id = cl.ppe_id;
+                m_user.tblUserPPE.Add(new_ppe);
             }
 
         }
@@ -748,11 +748,11 @@ namespace BriveLio {
             if (cmbUserTypes.SelectedValue != null) {
                 // User type ids 4 and 5 disable the card number, expiry and card type. For
                 // occupation only editability changes.
-                Boolean e = ((int)cmbUserTypes.SelectedValue == 4 || (int)cmbUserTypes.SelectedValue == 5) ? false : true;
-                txtCSCS.IsEnabled = e;
-                dteCSCSEnd.IsEnabled = e;
-                cmbCardType.IsEnabled = e;
-                cmbOccupation.IsEditable = e;
+                Boolean enabled = ((int)cmbUserTypes.SelectedValue == 4 || (int)cmbUserTypes.SelectedValue == 5) ? false : true;
+                txtCSCS.IsEnabled = enabled;
+                dteCSCSEnd.IsEnabled = enabled;
+                cmbCardType.IsEnabled = enabled;
+                cmbOccupation.IsEditable = enabled;
             }
         }
         /// <summary>
