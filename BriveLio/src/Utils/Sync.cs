@@ -263,10 +263,10 @@ namespace BriveLio.Utils
                         // Display a proper message to the user
                         // You can display only the columns that are not common
                         // here all the columns are displayed
-                        DataTable localTable = e.Conflict.RemoteChange;
-                        DataTable remoteTable = e.Conflict.LocalChange;
-                        int remoteCols = localTable.Columns.Count;
-                        int localCols = remoteTable.Columns.Count;
+                        DataTable remoteTable = e.Conflict.RemoteChange;
+                        DataTable localTable = e.Conflict.LocalChange;
+                        int remoteCols = remoteTable.Columns.Count;
+                        int localCols = localTable.Columns.Count;
 
                         sb.Append("Conflict type: " + e.Conflict.Type +
                             " detected at: " + dbName +
@@ -278,7 +278,7 @@ namespace BriveLio.Utils
                         // Only the first row of each change table is shown.
                         for (int i = 0; i < localCols; i++)
                         {
-                            sb.Append(remoteTable.Rows[0][i] + " | ");
+                            sb.Append(localTable.Rows[0][i] + " | ");
                         }
                         sb.AppendLine();
                         sb.AppendLine();
@@ -288,7 +288,7 @@ namespace BriveLio.Utils
                         sb.Append(" | ");
                         for (int i = 0; i < remoteCols; i++)
                         {
-                            sb.Append(localTable.Rows[0][i] + " | ");
+                            sb.Append(remoteTable.Rows[0][i] + " | ");
                         }
                         sb.AppendLine();
                         sb.AppendLine();
@@ -432,7 +432,7 @@ namespace BriveLio.Utils
                 clientCfg.Apply();
             }
 
-            var x = "";
+            var syncReport = "";
 
             // These provider scope names must equal scopeName + "_" + m_pccode, which was
             // provisioned above.
@@ -444,12 +444,12 @@ namespace BriveLio.Utils
             {
                 syncStats = syncAgent.Synchronize();
 
-                x = "Device_" + m_pccode + ": synchronized/initialised successfully" + Environment.NewLine + Environment.NewLine
+                syncReport = "Device_" + m_pccode + ": synchronized/initialised successfully" + Environment.NewLine + Environment.NewLine
                     + syncStats.DownloadChangesApplied + " download changes applied" + Environment.NewLine
                     + syncStats.DownloadChangesFailed + " download changes failed" + Environment.NewLine
                     + syncStats.UploadChangesApplied + " upload changes applied" + Environment.NewLine
                     + syncStats.UploadChangesFailed + " upload changes failed" + Environment.NewLine;
-                MiscFunctions.UpdateLogFile("InitPC: " + x);
+                MiscFunctions.UpdateLogFile("InitPC: " + syncReport);
             }
             catch (Exception ex)
             {
@@ -671,24 +671,24 @@ namespace BriveLio.Utils
                 }
                 // This is reached only after every scope has been tried. First() throws if
                 // tblDevices is empty.
-                SoldarixClientDBEntities entities2 = new SoldarixClientDBEntities();
-                tblDevices device1 = entities2.tblDevices.First();
+                SoldarixClientDBEntities entities = new SoldarixClientDBEntities();
+                tblDevices device = entities.tblDevices.First();
                 // The finally saves the changes even if setting the fields throws partway through,
                 // so a partial update can still be saved.
                 try
                 {
-                    device1.lastsync_date = System.DateTime.Now;
+                    device.lastsync_date = System.DateTime.Now;
                     // software_installed_date is changed only when the stored version differs from
                     // the running assembly version.
-                    if (device1.software_version != MiscFunctions.AssemblyVersion())
+                    if (device.software_version != MiscFunctions.AssemblyVersion())
                     {
-                        device1.software_version = MiscFunctions.AssemblyVersion();
-                        device1.software_installed_date = System.DateTime.Now;
+                        device.software_version = MiscFunctions.AssemblyVersion();
+                        device.software_installed_date = System.DateTime.Now;
                     }
                 }
                 finally
                 {
-                    entities2.SaveChanges();
+                    entities.SaveChanges();
                 }
             }
             finally
