@@ -619,8 +619,8 @@ namespace BriveLio.Utils
                 Paxton.Net2.OemClientLibrary.IEvents objNet2Events;
                 SoldarixClientDBEntities se = new SoldarixClientDBEntities();
                 se.Database.CommandTimeout = 180;
-                tblPCs device = se.tblPC.Select(d => d).First();
-                int last_event_id = device.last_net2_event_id;
+                tblPCs pc = se.tblPC.Select(d => d).First();
+                int last_event_id = pc.last_net2_event_id;
                 string re_import = Properties.Settings.Default.ReimportNet2FromDate;
                 // A re-import happens on the first run after start when a start date is configured,
                 // or when no event has ever been stored (id 0). Later runs go on from the stored id.
@@ -721,10 +721,10 @@ namespace BriveLio.Utils
                                             switch (processingMode)
                                             {
                                                 case 1:
-                                                    ProcessTimesheetAsFirstInLastOut(ref user, se, device.device_id, device.location_id, dr, doorZone);
+                                                    ProcessTimesheetAsFirstInLastOut(ref user, se, pc.device_id, pc.location_id, dr, doorZone);
                                                     break;
                                                 default:
-                                                    ProcessTimesheetAsNormal(ref user, se, device.device_id, device.location_id, dr, doorZone);
+                                                    ProcessTimesheetAsNormal(ref user, se, pc.device_id, pc.location_id, dr, doorZone);
                                                     break;
                                             }
                                             // Saved per event so a later failure does not lose
@@ -743,13 +743,13 @@ namespace BriveLio.Utils
                             // restarts close to where it ended.
                             if (count % 100 == 0 && count != 0)
                             {
-                                device.last_net2_event_id = last_event_id;
+                                pc.last_net2_event_id = last_event_id;
                                 se.SaveChanges();
                             }
                         }
-                        if (device.last_net2_event_id != last_event_id)
+                        if (pc.last_net2_event_id != last_event_id)
                         {
-                            device.last_net2_event_id = last_event_id;
+                            pc.last_net2_event_id = last_event_id;
                         }
                         se.SaveChanges();
                         // Housekeeping runs only after a successful fetch. It closes stale
@@ -786,7 +786,7 @@ namespace BriveLio.Utils
             }
             else
             {
-                bool bls = false;
+                bool bSignOutTaken = false;
                 DateTime logoutDateTime = dr.EventDateTime;
                 double workDay = Properties.Settings.Default.MaxWorkingHours;
                 IEnumerable<tblTimes> suserTimesToday;
@@ -802,7 +802,7 @@ namespace BriveLio.Utils
                 }
                 foreach (var suserToday in suserTimesToday)
                 {
-                    if (!bls)
+                    if (!bSignOutTaken)
                     {
                         // check for (erroneous) overly long working day 
                         TimeSpan ts = dr.EventDateTime.Subtract(suserToday.login_date);
@@ -818,7 +818,7 @@ namespace BriveLio.Utils
                         {
                             suserToday.logoff_date = dr.EventDateTime;
                             suserToday.logoff_reader = door_zone;
-                            bls = true;
+                            bSignOutTaken = true;
                         }
                     }
                     else
@@ -832,7 +832,7 @@ namespace BriveLio.Utils
 
                 // If no open session took the sign-out, it is given to an auto-closed session, or
                 // else recorded as a zero-length entry.
-                if (!bls)
+                if (!bSignOutTaken)
                 {
                     if (!AllocateLogOutToAutoSignOut(ref suser, se, device_id, location_id, door_zone, logoutDateTime))
                     {
@@ -941,9 +941,9 @@ namespace BriveLio.Utils
         {
 
             SoldarixClientDBEntities se = new SoldarixClientDBEntities();
-            tblPCs device = se.tblPC.FirstOrDefault();
+            tblPCs pc = se.tblPC.FirstOrDefault();
             // A missing PC row throws here; with automatic sign-out off, nothing is closed.
-            if (device.automatic_sign_out)
+            if (pc.automatic_sign_out)
             {
                 // With 12 hours at 20:00, sessions still open that began at or before 08:00 are
                 // closed one hour after sign-in. That one-hour length is what
@@ -976,7 +976,7 @@ namespace BriveLio.Utils
             tblTimes suserToday = suser.tblTime.FirstOrDefault(t => t.login_date.Equals(event_dt));
             tblCSCS card = suser.tblCSCS.FirstOrDefault();
             // Visit type comes from the first qualification, or 0 when there is none.
-            int tabs_for_shaft_stats_default = card == null ? 0 : card.visit_type_id; 
+            int visit_type_id = card == null ? 0 : card.visit_type_id; 
             bool isNewTimesheetRecord = false;
             try
             {
@@ -996,7 +996,7 @@ namespace BriveLio.Utils
                 suserToday.login_gps_longitude = 0m;
                 suserToday.location_id = location_id;
                 suserToday.user_type_id = suser.user_type_id;
-                suserToday.visit_type_id = tabs_for_shaft_stats_default;
+                suserToday.visit_type_id = visit_type_id;
                 suserToday.logoff_reader = "";
                 suserToday.logoff_date = null;
                 suserToday.logoff_gps_latitude = 0;
