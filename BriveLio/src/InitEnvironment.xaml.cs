@@ -82,7 +82,7 @@ namespace BriveLio
             if (Properties.Settings.Default.LogDebugMessages)
                 MiscFunctions.UpdateLogFile("RunChecks");
 
-            Dispatcher _pdDispatcher = Dispatcher;
+            Dispatcher pdDispatcher = Dispatcher;
 
             worker = new BackgroundWorker();
             worker.WorkerSupportsCancellation = true;
@@ -95,14 +95,14 @@ namespace BriveLio
                 // Each check runs on the worker thread before BeginInvoke is queued. Only the
                 // label and progress update run on the UI thread. The numbers are progress bar
                 // percentages.
-                _pdDispatcher.BeginInvoke(upd, 10, lblIntenet, CheckInternet());
+                pdDispatcher.BeginInvoke(upd, 10, lblIntenet, CheckInternet());
                 if (worker.CancellationPending)
                 {
                     args.Cancel = true;
                     return;
                 }
 
-                _pdDispatcher.BeginInvoke(upd, 20, lblDB, CheckDatabase());
+                pdDispatcher.BeginInvoke(upd, 20, lblDB, CheckDatabase());
                 // m_shutdown is set when the local database cannot be reached, so the remaining
                 // checks would be pointless.
                 if (worker.CancellationPending || m_shutdown)
@@ -110,7 +110,7 @@ namespace BriveLio
                     args.Cancel = true;
                     return;
                 }
-                _pdDispatcher.BeginInvoke(upd, 35, lblStructure, CheckStructure());
+                pdDispatcher.BeginInvoke(upd, 35, lblStructure, CheckStructure());
                 if (worker.CancellationPending || m_regcoderequired)
                 {
                     args.Cancel = true;
@@ -121,19 +121,19 @@ namespace BriveLio
                 // progress bar stops at 35.
                 if (Properties.Settings.Default.RunInitialChecks)
                 {
-                    _pdDispatcher.BeginInvoke(upd, 50, lblData, CheckData());
+                    pdDispatcher.BeginInvoke(upd, 50, lblData, CheckData());
                     if (worker.CancellationPending)
                     {
                         args.Cancel = true;
                         return;
                     }
-                    _pdDispatcher.BeginInvoke(upd, 80, lblNet2, CheckNet2());
+                    pdDispatcher.BeginInvoke(upd, 80, lblNet2, CheckNet2());
                     if (worker.CancellationPending)
                     {
                         args.Cancel = true;
                         return;
                     }
-                    _pdDispatcher.BeginInvoke(upd, 100, lblDevices, CheckDevices());
+                    pdDispatcher.BeginInvoke(upd, 100, lblDevices, CheckDevices());
                 }
             });
 
@@ -201,16 +201,16 @@ namespace BriveLio
         {
             bool r = false;
             string ss = "";
-            SoldarixClientDBEntities _sdb = null;
+            SoldarixClientDBEntities sdb = null;
 
             try
             {
-                _sdb = new SoldarixClientDBEntities();
+                sdb = new SoldarixClientDBEntities();
                 // The location comes from the first PC of the first device. With no devices or
                 // PCs, First throws and the check reports failure.
-                int m_location_id = _sdb.tblDevices.First().tblPC.First().location_id;
+                int location_id = sdb.tblDevices.First().tblPC.First().location_id;
 
-                foreach (tblReaders reader in _sdb.tblReader.Where(d => d.location_id == m_location_id))
+                foreach (tblReaders reader in sdb.tblReader.Where(d => d.location_id == location_id))
                 {
                     // ss keeps the last reader's name and address for the error message.
                     ss = reader.name + " (" + reader.IPAddress.Trim() + ")";
@@ -230,8 +230,8 @@ namespace BriveLio
             }
             finally
             {
-                if (_sdb != null)
-                    _sdb.Dispose();
+                if (sdb != null)
+                    sdb.Dispose();
             }
 
             return r;
@@ -383,13 +383,13 @@ namespace BriveLio
 
         bool CheckDatabase()
         {
-            SoldarixClientDBEntities _sdb = new SoldarixClientDBEntities();
+            SoldarixClientDBEntities sdb = new SoldarixClientDBEntities();
 
             try
             {
                 // A missing local database is created rather than treated as a failure.
-                if (!_sdb.Database.Exists())
-                    _sdb.Database.Create();
+                if (!sdb.Database.Exists())
+                    sdb.Database.Create();
             }
             catch (Exception e)
             {
@@ -400,7 +400,7 @@ namespace BriveLio
             }
             finally
             {
-                _sdb.Dispose();
+                sdb.Dispose();
             }
 
             return true;

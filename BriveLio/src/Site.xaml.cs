@@ -31,11 +31,11 @@ namespace BriveLio
 
         private void btnReport_Click(object sender, RoutedEventArgs e)
         {
-            var z = new ZoneStatus();
-            z.Owner = this;
+            var zoneWin = new ZoneStatus();
+            zoneWin.Owner = this;
 
             this.Hide();
-            z.Show();
+            zoneWin.Show();
         }
 
         internal void Initialize()

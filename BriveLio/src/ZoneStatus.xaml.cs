@@ -35,11 +35,11 @@ namespace BriveLio
 
         private void LoadGrid()
         {
-            var _dbContext = new SoldarixClientDBEntities();
+            var dbContext = new SoldarixClientDBEntities();
             // A null logoff_date marks someone who is still signed in.
-            var _data = _dbContext.tblTimes.Include("tblSuppliers").Include("tblUserType").Include("tblUsers")
+            var signedIn = dbContext.tblTimes.Include("tblSuppliers").Include("tblUserType").Include("tblUsers")
                 .Where(d => d.logoff_date == null);
-            var data = _data.OrderByDescending(d => d.login_date).Select(d => new
+            var data = signedIn.OrderByDescending(d => d.login_date).Select(d => new
             {
                 ID = d.time_guid,
                 login_date = d.login_date,
@@ -52,7 +52,7 @@ namespace BriveLio
 
             // ToList runs the database query first, so FormatDateTime then runs in memory on the
             // fetched rows rather than inside the Entity Framework query.
-            var e = data.ToList().AsEnumerable().Select(d => new
+            var rows = data.ToList().AsEnumerable().Select(d => new
             {
                 d.ID,
                 login_date = MiscFunctions.FormatDateTime(d.login_date),
@@ -62,17 +62,17 @@ namespace BriveLio
                 d.Supplier,
                 d.UserType
             });
-            _dbContext.Dispose();
+            dbContext.Dispose();
 
             // The count is appended to the current Title, so each call to LoadGrid adds another
             // suffix.
-            Title = Title + " - Total Users Signed In " + e.Count();
+            Title = Title + " - Total Users Signed In " + rows.Count();
 
             grdStatus.ItemsSource = null;
             grdStatus.Columns.Clear();
             grdStatus.AutoGenerateColumns = true;
             grdStatus.SelectedValuePath = "ID";
-            grdStatus.ItemsSource = e.ToList();
+            grdStatus.ItemsSource = rows.ToList();
 
             // The column indexes follow the order of the properties in the anonymous type, so
             // reordering those properties shifts every header. ID stays as a hidden column and

@@ -70,35 +70,35 @@ namespace BriveLio
             if (grdReaders.Columns.Count > 0)
                 grdReaders.Columns[0].Visibility = Visibility.Hidden;    
 
-            DataGridTemplateColumn c = new DataGridTemplateColumn();
-            c.Header = "";
+            DataGridTemplateColumn deleteColumn = new DataGridTemplateColumn();
+            deleteColumn.Header = "";
             FrameworkElementFactory factory = new FrameworkElementFactory(typeof(Button));
             factory.SetValue(Button.ContentProperty, "Delete");
             factory.AddHandler(Button.ClickEvent, new RoutedEventHandler(this.chkDelete_Clicked));
             DataTemplate cellTemplate = new DataTemplate();
             cellTemplate.VisualTree = factory;
-            c.CellTemplate = cellTemplate;
-            grdReaders.Columns.Add(c);
+            deleteColumn.CellTemplate = cellTemplate;
+            grdReaders.Columns.Add(deleteColumn);
 
-            DataGridTemplateColumn e = new DataGridTemplateColumn();
-            e.Header = "";
+            DataGridTemplateColumn editColumn = new DataGridTemplateColumn();
+            editColumn.Header = "";
             factory = new FrameworkElementFactory(typeof(Button));
             factory.SetValue(Button.ContentProperty, "Edit");
             factory.AddHandler(Button.ClickEvent, new RoutedEventHandler(this.chkEdit_Clicked));
             cellTemplate = new DataTemplate();
             cellTemplate.VisualTree = factory;
-            e.CellTemplate = cellTemplate;
-            grdReaders.Columns.Add(e);
+            editColumn.CellTemplate = cellTemplate;
+            grdReaders.Columns.Add(editColumn);
 
-            DataGridTemplateColumn f = new DataGridTemplateColumn();
-            f.Header = "";
+            DataGridTemplateColumn pingColumn = new DataGridTemplateColumn();
+            pingColumn.Header = "";
             factory = new FrameworkElementFactory(typeof(Button));
             factory.SetValue(Button.ContentProperty, "Ping");
             factory.AddHandler(Button.ClickEvent, new RoutedEventHandler(this.chkPing_Clicked));
             cellTemplate = new DataTemplate();
             cellTemplate.VisualTree = factory;
-            f.CellTemplate = cellTemplate;
-            grdReaders.Columns.Add(f);
+            pingColumn.CellTemplate = cellTemplate;
+            grdReaders.Columns.Add(pingColumn);
 
             //  Set selected item to original selected index
             grdReaders.SelectedIndex = index;
@@ -108,23 +108,23 @@ namespace BriveLio
         {
             // Acts on the clicked button's row, which is selected first.
             grdReaders.SelectedItem = ((FrameworkElement)sender).DataContext;
-            tblReaders tblReader = m_soldarixEntities.tblReader.Where(d => d.id == (Guid)grdReaders.SelectedValue).First();
-            m_soldarixEntities.tblReader.Remove(tblReader);
+            tblReaders reader = m_soldarixEntities.tblReader.Where(d => d.id == (Guid)grdReaders.SelectedValue).First();
+            m_soldarixEntities.tblReader.Remove(reader);
             m_soldarixEntities.SaveChanges();
             PopulateGrid();
         }
 
         private void chkEdit_Clicked(object sender, RoutedEventArgs e)
         {
-            Reader m_reader = new Reader();
+            Reader readerWin = new Reader();
             grdReaders.SelectedItem = ((FrameworkElement)sender).DataContext;
             // Setting reader_GUID loads the clicked row, which keeps its own location.
             // location_id applies only to new rows.
-            m_reader.reader_GUID = (Guid)grdReaders.SelectedValue;
-            m_reader.location_id = m_location_id;
-            m_reader.ShowDialog();
+            readerWin.reader_GUID = (Guid)grdReaders.SelectedValue;
+            readerWin.location_id = m_location_id;
+            readerWin.ShowDialog();
             // Requerying after the dialog shows what the dialog saved through its own context.
-            m_reader.Close();
+            readerWin.Close();
             PopulateGrid();
         }
 
@@ -132,8 +132,8 @@ namespace BriveLio
         {
             // Pings the clicked button's row, which is selected first.
             grdReaders.SelectedItem = ((FrameworkElement)sender).DataContext;
-            tblReaders readerIP = m_soldarixEntities.tblReader.Single(d => d.id == (Guid)grdReaders.SelectedValue) ;
-            if (DeviceStatus.Ping(readerIP.IPAddress))
+            tblReaders reader = m_soldarixEntities.tblReader.Single(d => d.id == (Guid)grdReaders.SelectedValue) ;
+            if (DeviceStatus.Ping(reader.IPAddress))
             {
                 MessageBox.Show("Ping successful...reader communicating", "Ping Successful", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
@@ -145,11 +145,11 @@ namespace BriveLio
 
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
-            Reader m_reader = new Reader();
+            Reader readerWin = new Reader();
             // With no reader_GUID set, the dialog inserts a new reader at this location.
-            m_reader.location_id = m_location_id;
-            m_reader.ShowDialog();
-            m_reader.Close();
+            readerWin.location_id = m_location_id;
+            readerWin.ShowDialog();
+            readerWin.Close();
             PopulateGrid();
         }
 
