@@ -200,7 +200,7 @@ namespace BriveLio
         bool CheckDevices()
         {
             bool r = false;
-            string ss = "";
+            string readerText = "";
             SoldarixClientDBEntities sdb = null;
 
             try
@@ -212,8 +212,8 @@ namespace BriveLio
 
                 foreach (tblReaders reader in sdb.tblReader.Where(d => d.location_id == location_id))
                 {
-                    // ss keeps the last reader's name and address for the error message.
-                    ss = reader.name + " (" + reader.IPAddress.Trim() + ")";
+                    // readerText keeps the last reader's name and address for the error message.
+                    readerText = reader.name + " (" + reader.IPAddress.Trim() + ")";
                     // The first qualifying reader that does not answer ends the check as failed.
                     // Readers that are not enroller, entry or exit are not pinged.
                     if (reader.IsEnroller || reader.IsEntry || reader.IsExit)
@@ -226,7 +226,7 @@ namespace BriveLio
             }
             catch (Exception e)
             {
-                new SoldarixException("CheckDevices: FP Reader failed " + ss, e, true);
+                new SoldarixException("CheckDevices: FP Reader failed " + readerText, e, true);
             }
             finally
             {
@@ -271,9 +271,9 @@ namespace BriveLio
             }
 
             // The upgrade must finish before provisioning so that sync sees the new columns.
-            bool u = UpgradeStruct();
+            bool upgraded = UpgradeStruct();
             if (s.m_server != "" && Properties.Settings.Default.SyncEnabled)
-                s.ProvisionClient(u || Properties.Settings.Default.ForceSyncProvision);
+                s.ProvisionClient(upgraded || Properties.Settings.Default.ForceSyncProvision);
 
             return true;
         }

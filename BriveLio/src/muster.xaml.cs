@@ -499,7 +499,7 @@ namespace BriveLio
         {
             // Only open sign-ins count. Each supplier name and guid pair becomes one printed
             // document, ordered by the group key.
-            var record = m_soldarixEntities.tblTimes.
+            var suppliers = m_soldarixEntities.tblTimes.
                                     Where(time => time.logoff_date == null).
                                     GroupBy(t => new { supplier_name = t.tblUser.tblSuppliers.supplier_name, t.supplier_guid }).
                                     OrderBy(g => g.Key).
@@ -511,9 +511,9 @@ namespace BriveLio
 
             int iCount = 0;
             // The total is queried once, up front, to number the documents as n of total.
-            int total = record.Count();
+            int total = suppliers.Count();
 
-            foreach (var sc in record)
+            foreach (var sc in suppliers)
             {
                 // Rows are grouped per user, sign-in reader and other shown fields, with the
                 // latest sign-in kept per group. A user who signed in at two readers appears
